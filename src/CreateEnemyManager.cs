@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CreateEnemyManager : MonoBehaviour
+{
+	public static CreateEnemyManager Instance = null;
+	/// <summary>
+	/// The live enemies.
+	/// </summary>
+	public List<GameObject> enemies = new List<GameObject>();
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	public void KillAll()
+	{
+		foreach (GameObject enemy in enemies)
+		{
+			enemy.SetActive(false);
+		}
+		enemies.Clear();
+	}
+}

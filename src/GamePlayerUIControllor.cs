@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class GamePlayerUIControllor : MonoBehaviour
+{
+	public static GamePlayerUIControllor Instance = null;
+	/// <summary>
+	/// The in-game buttons that the dialog hides.
+	/// </summary>
+	public GameObject[] someBtns;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	public void HideSomeBtn()
+	{
+		foreach (GameObject btn in someBtns)
+		{
+			btn.SetActive(false);
+		}
+	}
+}

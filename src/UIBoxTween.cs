@@ -1,0 +1,14 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class UIBoxTween : MonoBehaviour
+{
+	/// <summary>
+	/// Pops the box in from nothing.
+	/// </summary>
+	public void ShowUIBoxTween()
+	{
+		transform.localScale = Vector3.zero;
+		transform.DOScale(Vector3.one, 0.2f).SetEase(Ease.Linear);
+	}
+}
