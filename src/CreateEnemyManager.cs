@@ -4,9 +4,6 @@ using UnityEngine;
 public class CreateEnemyManager : MonoBehaviour
 {
 	public static CreateEnemyManager Instance = null;
-	/// <summary>
-	/// The live enemies.
-	/// </summary>
 	public List<GameObject> enemies = new List<GameObject>();
 
 	void Awake()

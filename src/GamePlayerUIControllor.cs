@@ -3,9 +3,6 @@ using UnityEngine;
 public class GamePlayerUIControllor : MonoBehaviour
 {
 	public static GamePlayerUIControllor Instance = null;
-	/// <summary>
-	/// The in-game buttons that the dialog hides.
-	/// </summary>
 	public GameObject[] someBtns;
 
 	void Awake()

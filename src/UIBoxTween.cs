@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class UIBoxTween : MonoBehaviour
 {
-	/// <summary>
-	/// Pops the box in from nothing.
-	/// </summary>
 	public void ShowUIBoxTween()
 	{
 		transform.localScale = Vector3.zero;

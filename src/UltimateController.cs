@@ -8,9 +8,6 @@ public class UltimateController : MonoBehaviour
 	/// </summary>
 	public float duration = 3f;
 
-	/// <summary>
-	/// Releases the charged wave.
-	/// </summary>
 	public void Init()
 	{
 		StartCoroutine(Release());

@@ -49,7 +49,7 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
-		public Transform transform { get { return gameObject.transform; } }
+		public Transform transform => gameObject.transform;
 	}
 
 	public class MonoBehaviour : Component {
@@ -76,7 +76,7 @@ namespace UnityEngine {
 			get { return (parent != null ? parent.position : Vector3.zero) + localPosition; }
 			set { localPosition = value - (parent != null ? parent.position : Vector3.zero); }
 		}
-		public int childCount { get { return children.Count; } }
+		public int childCount => children.Count;
 		public Transform GetChild(int index){ return children[index]; }
 		public void SetParent(Transform p){
 			if(parent != null) parent.children.Remove(this);
@@ -95,10 +95,10 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z){ this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
+		public static Vector3 up => new Vector3(0, 1, 0);
+		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 operator +(Vector3 a, Vector3 b){ return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b){ return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d){ return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -179,7 +179,7 @@ namespace UnityEngine {
 		public static T Load<T>(string path) where T : TextAsset, new(){
 			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			string[] files = Directory.GetFiles(dir, Path.GetFileName(path) + ".*");
-			return files.Length == 0 ? null : new T { name = path, text = File.ReadAllText(files[0]) };
+			return files.Length == 0 ? null : new T { text = File.ReadAllText(files[0]) };
 		}
 	}
 

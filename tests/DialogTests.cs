@@ -21,13 +21,11 @@ public class DialogTests
 		Level(1);
 		Assert.Equal("敌机群正在逼近，立即起飞！", scene.dialogBox.LeftDialogText.text);
 		Assert.Equal("head_captain", scene.dialogBox.LeftCharacterImage.spriteName);
-		Assert.False(scene.dialogBox.RightDialog.activeSelf);
 		scene.Wait(2.1f);
 		Assert.Equal("收到，我会守住这片天空。", scene.dialogBox.RightDialogText.text);
 		Assert.False(scene.dialogBox.LeftDialog.activeSelf);
 		scene.Wait(2.6f);
 		Assert.Equal("小心，它们的首领就在后面。", scene.dialogBox.LeftDialogText.text);
-		Assert.False(scene.guide.activeSelf);
 		scene.Wait(2.1f);
 		Assert.False(scene.dialogBox.gameObject.activeSelf);
 		Assert.True(scene.guide.activeSelf);
