@@ -8,11 +8,10 @@ public class DialogTests
 {
 	Scene scene = new Scene();
 
-	Scene Level(int level)
+	void Level(int level)
 	{
 		PlayerPrefs.SetInt("SelectedLevel", level);
 		scene.Frame();
-		return scene;
 	}
 
 	[Fact]
