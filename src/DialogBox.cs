@@ -20,6 +20,7 @@ public class DialogBox : MonoBehaviour {
 	/// </summary>
 	public void Init(){
 		Instance = this;
+		dialogId = 0;
 		dialogList = DialogData.Instance.GetDialogList(PlayerData.Instance.GetSelectedLevel());
 	}
 	public void ShowDialog(){
@@ -31,7 +32,7 @@ public class DialogBox : MonoBehaviour {
 		GameData.Instance.IsPause = false;
 		GamePlayerUIControllor.Instance.HideSomeBtn();
 		gameObject.SetActive(true);
-		// dialogId is never reset, so each call shows the next line of this level.
+		// dialogId is reset only by Init, so each call shows the next line of this level.
 		DialogStru dialog = dialogList[dialogId];
 		modelImageName = dialog.modelImage;
 		TimeHideTime = dialog.delayTime;

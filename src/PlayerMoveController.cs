@@ -74,10 +74,10 @@ public class PlayerMoveController : MonoBehaviour {
         {
             if (Input.touchCount > 1)
                 return;           
-            if (Input.touchSupported)
+            if (Input.touchSupported && Input.touchCount > 0)
             {
-                // On touch devices, frames without touch movement are skipped so preMousePos is
-                // not advanced for a still finger.
+                // On touch devices, frames with a still finger are skipped so preMousePos is
+                // not advanced.
                 if (Input.GetTouch(0).phase!=TouchPhase.Moved)
                 {
                     return;

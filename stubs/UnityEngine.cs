@@ -140,7 +140,7 @@ namespace UnityEngine {
 		public static bool GetMouseButtonDown(int button){ return down; }
 		public static bool GetMouseButtonUp(int button){ return up; }
 		public static bool GetKeyDown(KeyCode key){ return keys.Contains(key); }
-		public static Touch GetTouch(int index){ return new Touch { phase = touchPhase }; }
+		public static Touch GetTouch(int index){ if(index >= touchCount) throw new ArgumentException(); return new Touch { phase = touchPhase }; }
 		// The host's part: each lasts until the end of the next frame.
 		public static void PressPointer(float x, float y){ mousePosition = new Vector3(x, y, 0); down = true; }
 		public static void ReleasePointer(){ up = true; }

@@ -28,6 +28,10 @@ public class DialogTests
 		scene.Wait(2.1f);
 		Assert.False(scene.dialogBox.gameObject.activeSelf);
 		Assert.True(scene.guide.activeSelf);
+		PlayerPrefs.SetInt("SelectedLevel", 2);
+		scene.dialogBox.Init();
+		scene.dialogBox.ShowDialog();
+		Assert.Equal("你们的战机到此为止了。", scene.dialogBox.RightDialogText.text);
 	}
 
 	[Fact]

@@ -72,6 +72,9 @@ public class ShipControlTests
 		Input.touchCount = 1;
 		scene.Drag(360, 240, 460, 440);
 		AssertShipAt(1, -2);
+		Input.touchCount = 0;
+		scene.Drag(360, 240, 460, 340);
+		AssertShipAt(2, -1);
 	}
 
 	[Fact]
