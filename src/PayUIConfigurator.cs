@@ -17,12 +17,12 @@ public class PayUIConfigurator
         CancelBtConfigCall = cancelBtConfigCall;
         float gemCost = PayData.Instance.GetCost(payType);
         //========================标题========================
-        Title.text = SingletonBase<PayJsonData>.Instance.GetGiftTitle(payType);
+        Title.text = PayJsonData.Instance.GetGiftTitle(payType);
         //========================描述/台词========================
-        Hint1.gameObject.SetActive(SingletonBase<PayJsonData>.Instance.GetHintText1ActiveState(payType));
-        Hint2.gameObject.SetActive(SingletonBase<PayJsonData>.Instance.GetHintText2ActiveState(payType));
-        string lackHintText = "立即购买";
-        if (SingletonBase<PayJsonData>.Instance.GetIsJsonCtrlBt())
+        Hint1.gameObject.SetActive(PayJsonData.Instance.GetHintText1ActiveState(payType));
+        Hint2.gameObject.SetActive(PayJsonData.Instance.GetHintText2ActiveState(payType));
+        string payBtnName = "立即购买";
+        if (PayJsonData.Instance.GetIsJsonCtrlBt())
         {
             Debug.Log(string.Format("PayUIConfig PayButtonText : {0}", PlatformSetting.Instance.PayButtonText));
             // An empty platform caption or "0" counts as unset and falls back to the JSON caption,
@@ -32,75 +32,74 @@ public class PayUIConfigurator
                 string.IsNullOrEmpty(PlatformSetting.Instance.PayButtonText) ||
                 PlatformSetting.Instance.PayButtonText == "0")
             {
-                lackHintText = SingletonBase<PayJsonData>.Instance.GetButtonText(payType, 0f);
+                payBtnName = PayJsonData.Instance.GetButtonText(payType, 0f);
             }
             else
             {
-                lackHintText = PlatformSetting.Instance.PayButtonText;
+                payBtnName = PlatformSetting.Instance.PayButtonText;
             }
         }
         else
         {
-            lackHintText = PayData.Instance.GetPayBtName(payType);
+            payBtnName = PayData.Instance.GetPayBtName(payType);
         }
-        string payBtnName = lackHintText;
-        string hint1str = SingletonBase<PayJsonData>.Instance.GetHintText1(payType);
-        if (SingletonBase<PayJsonData>.Instance.GetHintTextDependOnBt())
+        string hint1str = PayJsonData.Instance.GetHintText1(payType);
+        if (PayJsonData.Instance.GetHintTextDependOnBt())
         {
             // The raw button caption is prepended here, before the "￥" replacement below, so a
             // price placeholder inside the caption is also filled in Hint1.
             hint1str = "\"" + payBtnName + "\"" + hint1str;
         }
         Hint1.text = hint1str;
-        Hint2.text = SingletonBase<PayJsonData>.Instance.GetHintText2(payType);
-        Hint1.FontSize = SingletonBase<PayJsonData>.Instance.GetHint1FontSize(payType);
+        Hint2.text = PayJsonData.Instance.GetHintText2(payType);
+        Hint1.FontSize = PayJsonData.Instance.GetHint1FontSize(payType);
         // Size is kept equal to FontSize.
         Hint1.Size = Hint1.FontSize;
-        Hint1.FontColorTop = SingletonBase<PayJsonData>.Instance.GetHintText1Color(payType);
-        Hint1.FontColorBottom = SingletonBase<PayJsonData>.Instance.GetHintText1Color(payType);
-        Hint2.FontSize = SingletonBase<PayJsonData>.Instance.GetHint2FontSize(payType);
+        Hint1.FontColorTop = PayJsonData.Instance.GetHintText1Color(payType);
+        Hint1.FontColorBottom = PayJsonData.Instance.GetHintText1Color(payType);
+        Hint2.FontSize = PayJsonData.Instance.GetHint2FontSize(payType);
         Hint2.Size = Hint2.FontSize;
-        Hint2.FontColorTop = SingletonBase<PayJsonData>.Instance.GetHintText2Color(payType);
-        Hint2.FontColorBottom = SingletonBase<PayJsonData>.Instance.GetHintText2Color(payType);
+        Hint2.FontColorTop = PayJsonData.Instance.GetHintText2Color(payType);
+        Hint2.FontColorBottom = PayJsonData.Instance.GetHintText2Color(payType);
         // Shadow and outline colours are only applied when the mesh already has that effect
         // enabled.
         if (Hint1.EnableShadow)
         {
-            Hint1.ShadowColor = SingletonBase<PayJsonData>.Instance.GetHintText1ShadowColor(payType);
+            Hint1.ShadowColor = PayJsonData.Instance.GetHintText1ShadowColor(payType);
         }
         if (Hint2.EnableShadow)
         {
-            Hint2.ShadowColor = SingletonBase<PayJsonData>.Instance.GetHintText2ShadowColor(payType);
+            Hint2.ShadowColor = PayJsonData.Instance.GetHintText2ShadowColor(payType);
         }
         if (Hint1.EnableOutline)
         {
-            Hint1.OutlineColor = SingletonBase<PayJsonData>.Instance.GetHintText1OutlineColor(payType);
+            Hint1.OutlineColor = PayJsonData.Instance.GetHintText1OutlineColor(payType);
         }
         if (Hint2.EnableOutline)
         {
-            Hint2.OutlineColor = SingletonBase<PayJsonData>.Instance.GetHintText2OutlineColor(payType);
+            Hint2.OutlineColor = PayJsonData.Instance.GetHintText2OutlineColor(payType);
         }
         if (Desc1 != null)
         {
-            Desc1.gameObject.SetActive(SingletonBase<PayJsonData>.Instance.GetDescText1ActiveState(payType));
-            Desc1.text = SingletonBase<PayJsonData>.Instance.GetDescText1(payType);
+            Desc1.gameObject.SetActive(PayJsonData.Instance.GetDescText1ActiveState(payType));
+            Desc1.text = PayJsonData.Instance.GetDescText1(payType);
         }
         if (Desc2 != null)
         {
-            Desc2.gameObject.SetActive(SingletonBase<PayJsonData>.Instance.GetDescText2ActiveState(payType));
-            Desc2.text = SingletonBase<PayJsonData>.Instance.GetDescText2(payType);
+            Desc2.gameObject.SetActive(PayJsonData.Instance.GetDescText2ActiveState(payType));
+            Desc2.text = PayJsonData.Instance.GetDescText2(payType);
         }
         //========================关闭按钮========================
-        CloseBt.SetSprite(SingletonBase<PayJsonData>.Instance.GetCloseBtSprite(payType));
-        CloseBt.scale = SingletonBase<PayJsonData>.Instance.GetCloseBtScale(payType);
+        CloseBt.SetSprite(PayJsonData.Instance.GetCloseBtSprite(payType));
+        CloseBt.scale = PayJsonData.Instance.GetCloseBtScale(payType);
         //========================立即购买========================
-        GetBt.GetComponentInChildren<EasyFontTextMesh>().text = lackHintText;
-        GetBt.GetComponent<BoxCollider>().size = SingletonBase<PayJsonData>.Instance.GetNowBuyOnClickArea(payType);
+        GetBt.GetComponentInChildren<EasyFontTextMesh>().text = payBtnName;
+        GetBt.GetComponent<BoxCollider>().size = PayJsonData.Instance.GetNowBuyOnClickArea(payType);
         //========================替换￥为宝石价格========================
         Hint1.text = Hint1.text.Replace("￥", gemCost.ToString());
         Hint2.text = Hint2.text.Replace("￥", gemCost.ToString());
-        GetBt.GetComponentInChildren<EasyFontTextMesh>().text = lackHintText.Replace("￥", gemCost.ToString());
-        if (SingletonBase<PayJsonData>.Instance.GetNeedShowCancelBt(payType))
+        GetBt.GetComponentInChildren<EasyFontTextMesh>().text = payBtnName.Replace("￥", gemCost.ToString());
+        if (PayJsonData.Instance.GetNeedShowCancelBt(payType))
         {
             CancelBt.SetActive(true);
             GetBt.SetActive(true);
@@ -132,6 +131,6 @@ public class PayUIConfigurator
         }
         // Listeners receive the same flag that decided the cancel button's visibility.
         if (CancelBtConfigCall != null)
-            CancelBtConfigCall(SingletonBase<PayJsonData>.Instance.GetNeedShowCancelBt(payType));
+            CancelBtConfigCall(PayJsonData.Instance.GetNeedShowCancelBt(payType));
     }
 }
