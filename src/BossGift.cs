@@ -99,7 +99,7 @@ public class BossGift : UIBoxBase
   bool isPauseCountDownTime;
 
   //大招类型
-  PayType bossGifttype;
+  PayType bossGiftType;
 
   [HideInInspector]
   //存放粒子的节点
@@ -124,9 +124,9 @@ public class BossGift : UIBoxBase
     powerMask.Build();
     chargingInfo.gameObject.SetActive(false);
     btnText.gameObject.SetActive(false);
-    bossGifttype = PlayerData.Instance.GetBossGiftType();
-    float price = PayData.Instance.GetCost(bossGifttype);
-    chargingInfo.text = price.ToString() + "元购买" + PayJsonData.Instance.GetGiftTitle(bossGifttype) + "并立即释放充能光波";
+    bossGiftType = PlayerData.Instance.GetBossGiftType();
+    float price = PayData.Instance.GetCost(bossGiftType);
+    chargingInfo.text = price.ToString() + "元购买" + PayJsonData.Instance.GetGiftTitle(bossGiftType) + "并立即释放充能光波";
     AdjustPosByPlatformItemType();
   }
 
@@ -275,7 +275,7 @@ public class BossGift : UIBoxBase
     }
     clickCount++;
     SceneParticleController.Instance.PlayParticle("UI_chongneng01", new Vector3(0f, 76f, -1f) + rootTran.position, this.transform, 0f);
-    powerMask.size = new Vector2(250f, powerMaskSizeY * (float)(bossGiftClickCount - clickCount) / 77f * 1f);
+    powerMask.size = new Vector2(250f, powerMaskSizeY * (bossGiftClickCount - clickCount) / bossGiftClickCount);
 
     powerMask.Build();
 
@@ -301,7 +301,7 @@ public class BossGift : UIBoxBase
   {
     isPauseCountDownTime = true;
 
-    PayBuildPayManage.Instance.Pay(PayData.Instance.GetPayCode(bossGifttype), CallBack);
+    PayBuildPayManage.Instance.Pay(PayData.Instance.GetPayCode(bossGiftType), CallBack);
     CollectInfoEvent.SendEvent(CollectInfoEvent.EventType.BossGift, new string[] { "State", "购买次数", "Level", PlayerData.Instance.GetSelectedLevel().ToString() });
   }
 
@@ -316,26 +316,26 @@ public class BossGift : UIBoxBase
     {
       Hide();
       //设置购买状态
-      if (bossGifttype == PayType.NewPlayerGift) //回馈大礼包
+      if (bossGiftType == PayType.NewPlayerGift) //回馈大礼包
       {
         PlayerData.Instance.SetHuiKuiMiniGiftState(true);
       }
-      else if (bossGifttype == PayType.DoubleCoinGift) //10倍金币礼包
+      else if (bossGiftType == PayType.DoubleCoinGift) //10倍金币礼包
       {
         PlayerData.Instance.SetForeverDoubleCoin(1);
       }
-      else if (bossGifttype == PayType.CharactersGift) //奥特曼兄弟礼包
+      else if (bossGiftType == PayType.CharactersGift) //奥特曼兄弟礼包
       {
         PlayerData.Instance.SetAoteBrotherState(true);
       }
-      else if (bossGifttype == PayType.PetGift) //宠物大礼包
+      else if (bossGiftType == PayType.PetGift) //宠物大礼包
       {
         PlayerData.Instance.SetPetGiftState(true);
       }
       else
       {
-        PlayerData.ItemType[] goodsType = PayJsonData.Instance.GetGiftItemsTypeArr(bossGifttype);
-        int[] goodsNums = PayJsonData.Instance.GetGiftItemsCountsArr(bossGifttype);
+        PlayerData.ItemType[] goodsType = PayJsonData.Instance.GetGiftItemsTypeArr(bossGiftType);
+        int[] goodsNums = PayJsonData.Instance.GetGiftItemsCountsArr(bossGiftType);
         for (int i = 0; i < goodsType.Length; i++)
         {
           PlayerData.Instance.AddItemNum(goodsType[i], goodsNums[i]);
