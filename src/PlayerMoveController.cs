@@ -35,14 +35,14 @@ public class PlayerMoveController : MonoBehaviour {
     private float moveSpeed = 5;
     Camera mainCamera;
     private bool bMove;
-    Transform slef_Transform;
+    Transform selfTransform;
     private int countTouch;
     private bool isCanControl = false;
 
     // Use this for initialization
     void Start()
     {
-        slef_Transform = transform;
+        selfTransform = transform;
         mainCamera = Camera.main;
     }
     void Update () {
@@ -92,16 +92,16 @@ public class PlayerMoveController : MonoBehaviour {
 
             // The ship moves by the pointer's world delta, not to the pointer, so it keeps its
             // offset from the finger; the sum is clamped before moving.
-            var target = LimitPlayerInView(slef_Transform.position + curMousePos - preMousePos);
+            var target = LimitPlayerInView(selfTransform.position + curMousePos - preMousePos);
             if (PlayerController.Instance.UltimateState)
             {
                 // With smooth at 200 and a frame of 0.02 s, the factor is 4; Lerp clamps it to 1,
                 // so smoothing only shows on very short frames.
-                slef_Transform.position =Vector3.Lerp(slef_Transform.position, target, smooth* Time.deltaTime);
+                selfTransform.position =Vector3.Lerp(selfTransform.position, target, smooth* Time.deltaTime);
             }
             else
             {
-                slef_Transform.position = target;
+                selfTransform.position = target;
             }
             preMousePos = curMousePos;
 
